@@ -37,10 +37,9 @@ public class PianoTests
     [Fact]
     public void StartLaysOutTheKeysAndGivesTheNotesIds()
     {
-        string[] output = Run("LeftArrow");
+        Assert.Equal(new[] { "1920" }, Run());
 
-        Assert.Equal("1920", output[0]);
-        Assert.EndsWith("| lever0(Clone) | ", output[1]);
+        Assert.Equal("lever1(Clone)", UnityEngine.Object.FindObjectsOfType<Transform>().Single(t => t.gameObject.name.StartsWith("lever")).gameObject.name);
         Transform[] whites = Keys("whiteKey");
         Assert.Equal(Enumerable.Range(0, 36).Select(i => -9f + i * 0.5f), whites.Select(t => t.position.x));
         Assert.All(whites, t => Assert.Equal(0f, t.position.y));
@@ -48,7 +47,7 @@ public class PianoTests
         Assert.Equal(25, blacks.Length);
         Assert.All(blacks, t => Assert.Equal(0.36f, t.position.y));
         // No black key between E and F (white 2 and 3 of an octave) or B and C (6 and 0).
-        Assert.DoesNotContain(blacks, t => (int)((t.position.x + 9f) / 0.5f) % 7 == 2 || (int)((t.position.x + 9f) / 0.5f) % 7 == 6);
+        Assert.DoesNotContain(blacks.Select(t => (int)((t.position.x + 9f) / 0.5f) % 7), white => white == 2 || white == 6);
         arrangekeys piano = UnityEngine.Object.FindObjectsOfType<arrangekeys>()[0];
         Assert.Equal(Enumerable.Range(1, 61), piano.notes.Select(s => s.mid));
     }
