@@ -20,7 +20,7 @@ public class arrangekeys : MonoBehaviour
     public Sound[] notes;
 
     GameObject currentSwitchMode;
-    int currentSwithIndex;
+    int currentSwitchIndex;
     // Start is called before the first frame update
     void Start()
     {
@@ -63,13 +63,13 @@ public class arrangekeys : MonoBehaviour
         }
 
         currentSwitchMode = Instantiate(lever[1], new Vector2(8.5f, 5f), Quaternion.identity).gameObject;
-        currentSwithIndex = 1;
+        currentSwitchIndex = 1;
     }
     //SWITCH
     void changeOctaves()
     {
-        wstart = 7 * currentSwithIndex;
-        bstart = 5 * currentSwithIndex;
+        wstart = 7 * currentSwitchIndex;
+        bstart = 5 * currentSwitchIndex;
         start = bstart + wstart;
     }
 
@@ -537,27 +537,27 @@ public class arrangekeys : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.LeftArrow))
         {
-            if(currentSwithIndex != 0)
+            if(currentSwitchIndex != 0)
             {
                 Destroy(currentSwitchMode);
-                currentSwithIndex--;
+                currentSwitchIndex--;
                 //SWITCH OCTAVES
                 changeOctaves();
 
-                currentSwitchMode = Instantiate(lever[currentSwithIndex], new Vector2(8.5f, 5f), Quaternion.identity).gameObject;
+                currentSwitchMode = Instantiate(lever[currentSwitchIndex], new Vector2(8.5f, 5f), Quaternion.identity).gameObject;
             }
         }
         
         if (Input.GetKeyDown(KeyCode.RightArrow))
         {
-            if (currentSwithIndex != 2)
+            if (currentSwitchIndex != 2)
             {
                 Destroy(currentSwitchMode);
-                currentSwithIndex++;
+                currentSwitchIndex++;
                 //SWITCH OCTAVES
                 changeOctaves();
 
-                currentSwitchMode = Instantiate(lever[currentSwithIndex], new Vector2(8.5f, 5f), Quaternion.identity).gameObject;
+                currentSwitchMode = Instantiate(lever[currentSwitchIndex], new Vector2(8.5f, 5f), Quaternion.identity).gameObject;
             }
         }
     }
