@@ -28,7 +28,7 @@ public class arrangekeys : MonoBehaviour
         whites = new List<Transform>();
         blacks = new List<Transform>();
         int bid;
-        int wid;
+        int noteid;
         //white keys
         for (float i = -9f; i < 9; i += 0.5f)
         {
@@ -53,11 +53,11 @@ public class arrangekeys : MonoBehaviour
         }
 
         //assign id to controls
-        wid = 1;
+        noteid = 1;
         foreach(Sound s in notes)
         {
-            s.mid = wid;
-            wid++;
+            s.mid = noteid;
+            noteid++;
             s.source = gameObject.AddComponent<AudioSource>();
             s.source.clip = s.clip;
         }
