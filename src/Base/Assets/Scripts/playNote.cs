@@ -31,11 +31,7 @@ public class playNote : MonoBehaviour
 
     public void Play(int id)
     {
-        Sound sound;
         if (id >= 1 && id <= 61)
-            sound = notes[id - 1];
-        else return;
-
-        sound.source.Play();
+            notes[id - 1].source.Play();
     }
 }
